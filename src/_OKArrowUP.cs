@@ -1,0 +1,55 @@
+using UnityEngine;
+using System;
+
+[RequireComponent(typeof(GUITexture))]
+[Serializable]
+public class _OKArrowUP : MonoBehaviour
+{
+	public static float PressUP;
+	private GUITexture gui;
+	private Rect defaultRect;
+	// Use this for initialization
+	void Start()
+	{
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+		// With two or more touches, only the first two are checked, so a third finger on the
+		// button is ignored.
+		if(Input.touchCount>1)
+		{
+			// Get touch objects
+			Touch touch = Input.touches[0];
+			Touch touchCount = Input.touches[1];
+
+			// Only stationary touches count; a finger that is moving over the button does not set
+			// PressUP.
+			if(touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position))
+			{
+				PressUP = 1;
+			}
+			else if(touchCount.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCount.position))
+			{
+				PressUP = 1;
+			}
+		}
+		if(Input.touchCount==1)
+		{
+			// Get touch objects
+			Touch touchCountZ = Input.touches[0];
+			if(touchCountZ.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCountZ.position))
+			{
+				PressUP = 1;
+			}
+		}
+
+		// PressUP is cleared only when no fingers touch the screen, so it stays at 1 while any
+		// touch remains.
+		if( Input.touchCount==0)
+		{
+			PressUP = 0;
+		}
+	}
+}
