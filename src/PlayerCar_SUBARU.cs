@@ -2072,7 +2072,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         {
             LEFT = ArrowLEFT.PressLEFT;
             RIGHT = ArrowRIGHT.PressRIGHT;
-            UP = ArrowUP.PressUP;
+            UP = _OKArrowUP.PressUP;
             DOWN = ArrowDOWN.PressDOWN;
         }
     }
