@@ -110,7 +110,7 @@ public class drive : MonoBehaviour {
 			steer -= 0.1f;	
 		}
 		
-		if(steer < 0 && PCsteer >= 0.5f)
+		if(steer < 0 && PCsteer >= -0.5f)
 		{
 			steer += 0.1f;
 		}
