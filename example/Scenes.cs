@@ -23,7 +23,7 @@ public static class Scenes
 
     private static Texture Art(string name)
     {
-        return new Texture { name = name, width = 256, height = 256 };
+        return new Texture { name = name, height = 256 };
     }
 
     private static WheelCollider Wheel(GameObject body, string name, float x, float z)

@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public int width;
         public int height;
     }
 

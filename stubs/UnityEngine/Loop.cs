@@ -40,10 +40,10 @@ namespace UnityEngine
 
         public static void Frame(int count = 1)
         {
-            for (int i = 0; i < count; i++) Frame();
+            for (int i = 0; i < count; i++) OneFrame();
         }
 
-        private static void Frame()
+        private static void OneFrame()
         {
             foreach (MonoBehaviour script in Scripts().Where(s => !s.awoken))
             {

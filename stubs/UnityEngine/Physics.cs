@@ -8,8 +8,7 @@ namespace UnityEngine
     public enum RigidbodyInterpolation
     {
         None,
-        Interpolate,
-        Extrapolate
+        Interpolate
     }
 
     [Flags]
@@ -69,7 +68,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
     }
 
     public class WheelCollider : Component
@@ -109,7 +107,6 @@ namespace UnityEngine
             float distance = (origin.y - groundHeight) / -unit.y;
             if (distance > maxDistance) return false;
             hitInfo.point = origin + unit * distance;
-            hitInfo.distance = distance;
             return true;
         }
     }
