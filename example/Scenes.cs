@@ -61,6 +61,7 @@ public static class Scenes
         player.RealLeftWheel = Wheel(car, "RealLeftWheel", -0.8f, -1.3f);
         player.RealRightWheel = Wheel(car, "RealRightWheel", 0.8f, -1.3f);
         player.GearRatio = new float[] { 4.31f, 2.71f, 1.88f, 1.41f, 1.13f, 0.93f };
+        // Above MaxEngineRPM (3100), so that the engine still has torque when it revs into an upshift.
         player.MaxStrofes = 3500;
         player.Camera1 = new GameObject("Camera1");
         player.Camera2 = new GameObject("Camera2");
