@@ -77,10 +77,12 @@ public class RaceTests : SceneTest
     {
         PlayerCar_SUBARU car = Race();
         Rect left = Scenes.Find<ArrowLEFT>().guiTexture.pixelInset;
-        Input.touches = new[] { Resting(left.x + 1, left.y + 1) };
+        Rect up = Scenes.Find<_OKArrowUP>().guiTexture.pixelInset;
+        Input.touches = new[] { Resting(left.x + 1, left.y + 1), Resting(up.x + 1, up.y + 1) };
         car.rigidbody.velocity = new Vector3(10, 0, 0);
         Loop.Frame(2);
         Assert.Equal(1, PlayerCar_SUBARU.LEFT);
+        Assert.Equal(1, car.UP);
         car.rigidbody.force = new Vector3();
         Loop.Frame();
         Assert.Equal(-900 * Loop.step * 10, car.rigidbody.force.z, 2);
