@@ -1852,8 +1852,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             if (RealRightWheel != null) RealRightWheel.brakeTorque = 90;
         }
 
-        // FrontLeftWheel is read here before its null check just below.
-        if (DOWN == 1 && !(FrontLeftWheel.rpm < 0))
+        if (DOWN == 1 && FrontLeftWheel != null && !(FrontLeftWheel.rpm < 0))
         {
             if (FrontLeftWheel != null && !(FrontLeftWheel.rpm < 0))
                 brakeLights.SetFloat("_Intensity", Mathf.Abs(6));
@@ -2112,7 +2111,8 @@ public class PlayerCar_SUBARU : MonoBehaviour
         centerOfMass.y = 0;
         rigidbody.centerOfMass = centerOfMass;
 
-        if (LEFT == 0 && RIGHT == 0)
+        if (LEFT == 0 && RIGHT == 0 && FrontLeftWheel != null && FrontRightWheel != null && RealLeftWheel != null &&
+            RealRightWheel != null)
         {
             // Suspension travel leans the body: throttle lifts the front by 0.15 and lowers the
             // rear by 0.05, braking does the reverse, scaled by AlagiTaxititas. That value resets

@@ -73,6 +73,20 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
+    public void R2_a_missing_front_left_wheel_leaves_the_other_wheels_driving_and_reversing()
+    {
+        PlayerCar_SUBARU car = Race();
+        Countdown();
+        car.FrontLeftWheel = null;
+        Loop.Frame(2);
+        Assert.True(car.RealRightWheel.motorTorque > 0);
+        car.rigidbody.velocity = new Vector3(30, 0, 0);
+        Input.keys.Add("down");
+        Loop.Frame(30);
+        Assert.True(car.RealRightWheel.motorTorque < 0);
+    }
+
+    [Fact]
     public void R2_on_screen_arrows_steer_when_no_key_is_held_pushing_sideways_up_to_750()
     {
         PlayerCar_SUBARU car = Race();
