@@ -1459,9 +1459,10 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 FilesDataDim[1] = PosaLeftaWin + PosaLeftaExo;
                 FILES_DATA.SaveFile();
 
-                // The finishing time always goes into the second record slot, with no comparison
-                // against the values parsed above.
-                Recors2[(int)(JSelectMenu.PistaSelect - 1)] = LapTimeText.text;
+                // The finishing time goes into the second record slot when that slot is empty
+                // ("00:00.00") or holds a slower time.
+                if (record2Value == 0 || lapTimeValue < record2Value)
+                    Recors2[(int)(JSelectMenu.PistaSelect - 1)] = LapTimeText.text;
 
                 FILES.SaveFile();
 

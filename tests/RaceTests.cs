@@ -276,6 +276,25 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
+    public void R7_the_lap_time_replaces_the_second_record_only_when_faster()
+    {
+        foreach (string saved in new[] { "00:00.50", "09:59.00" })
+        {
+            File.WriteAllLines(Path.Combine(data, FILES.fileName),
+                new[] { "00:00.00", "00:00.00", "00:00.00", "no", "00:00.00", saved, "00:00.00", "no" });
+            JSelectMenu.PistaSelect = 0;
+            PlayerCar_SUBARU car = Race();
+            Countdown();
+            Loop.Frame(50);
+            PlayerCar_SUBARU.Point2 = PlayerCar_SUBARU.Point3 = PlayerCar_SUBARU.Point4 = 1;
+            Loop.Frame(2);
+            string kept = saved == "00:00.50" ? saved : car.LapTimeText.text;
+            Assert.Equal(kept, File.ReadAllLines(Path.Combine(data, FILES.fileName))[5]);
+            Loop.Reset();
+        }
+    }
+
+    [Fact]
     public void R7_power_0_ends_the_race_as_a_loss_with_no_ok_mark()
     {
         PlayerCar_SUBARU car = Race();
