@@ -3,7 +3,7 @@ using System;
 
 /// <summary>
 /// An on-screen button as _OKArrowUP is: a GUITexture that a resting touch, among the first two,
-/// presses, and that only no touch at all clears.
+/// presses, and that no touch on it clears.
 /// </summary>
 [RequireComponent(typeof(GUITexture))]
 [Serializable]
@@ -11,7 +11,7 @@ public class ArrowButton : MonoBehaviour
 {
 	/// <summary>
 	/// The button's value after this frame's touches, from its value before: 1 when pressed, 0 with
-	/// no touch, else unchanged.
+	/// no touch on it, else unchanged.
 	/// </summary>
 	protected float Press(float press)
 	{
@@ -29,6 +29,10 @@ public class ArrowButton : MonoBehaviour
 			{
 				press = 1;
 			}
+			else if(!guiTexture.HitTest(touch.position) && !guiTexture.HitTest(touchCount.position))
+			{
+				press = 0;
+			}
 		}
 		if(Input.touchCount==1)
 		{
@@ -36,6 +40,10 @@ public class ArrowButton : MonoBehaviour
 			if(touchCountZ.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCountZ.position))
 			{
 				press = 1;
+			}
+			else if(!guiTexture.HitTest(touchCountZ.position))
+			{
+				press = 0;
 			}
 		}
 

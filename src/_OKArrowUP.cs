@@ -34,6 +34,10 @@ public class _OKArrowUP : MonoBehaviour
 			{
 				PressUP = 1;
 			}
+			else if(!guiTexture.HitTest(touch.position) && !guiTexture.HitTest(touchCount.position))
+			{
+				PressUP = 0;
+			}
 		}
 		if(Input.touchCount==1)
 		{
@@ -43,10 +47,14 @@ public class _OKArrowUP : MonoBehaviour
 			{
 				PressUP = 1;
 			}
+			else if(!guiTexture.HitTest(touchCountZ.position))
+			{
+				PressUP = 0;
+			}
 		}
 
-		// PressUP is cleared only when no fingers touch the screen, so it stays at 1 while any
-		// touch remains.
+		// PressUP is cleared when none of the checked touches is on the button, and when no
+		// finger touches the screen.
 		if( Input.touchCount==0)
 		{
 			PressUP = 0;

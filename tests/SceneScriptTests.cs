@@ -176,6 +176,23 @@ public class SceneScriptTests : SceneTest
     }
 
     [Fact]
+    public void I1_lifting_the_finger_off_a_button_clears_it_while_another_finger_stays_down()
+    {
+        Race();
+        Rect left = Scenes.Find<ArrowLEFT>().guiTexture.pixelInset;
+        Rect up = Scenes.Find<_OKArrowUP>().guiTexture.pixelInset;
+        Input.touches = new[] { Resting(500, 500), Resting(left.x + 5, left.y + 5) };
+        Loop.Frame();
+        Input.touches = new[] { Resting(500, 500), Resting(up.x + 5, up.y + 5) };
+        Loop.Frame();
+        Assert.Equal(0, ArrowLEFT.PressLEFT);
+        Assert.Equal(1, _OKArrowUP.PressUP);
+        Input.touches = new[] { Resting(500, 500) };
+        Loop.Frame();
+        Assert.Equal(0, _OKArrowUP.PressUP);
+    }
+
+    [Fact]
     public void I2_menu_swipe_or_horizontal_key_sets_the_scroll_speed()
     {
         Scenes.Build(0);
