@@ -70,13 +70,13 @@ public class drive : MonoBehaviour {
 		if (Bthrottle > 0)
 		{
 			throttle = Bthrottle;
-			Bthrottle -= 0.001f;
+			Bthrottle = Math.Max(Bthrottle - 0.001f, 0);
 	
 		}
 		if (Bthrottle < 0)
 		{
 			throttle = Bthrottle;
-			Bthrottle += 0.001f;
+			Bthrottle = Math.Min(Bthrottle + 0.001f, 0);
 	
 		}
 		
@@ -141,13 +141,13 @@ public class drive : MonoBehaviour {
 	if (Bsteer > 0)
 		{
 			steer = Bsteer;
-			Bsteer -= 0.003f;
+			Bsteer = Math.Max(Bsteer - 0.003f, 0);
 	
 		}
 		if (Bsteer < 0)
 		{
 			steer = Bsteer;
-			Bsteer += 0.003f;
+			Bsteer = Math.Min(Bsteer + 0.003f, 0);
 	
 		}
 	
