@@ -208,7 +208,7 @@ public class FILES_DATA : MonoBehaviour
 	// Keeps the last path used so it can be shown. It stays "empty" until ReadFile runs.
 	SaveTestText = path;
 		if ((File.Exists(path))) {
-			StreamReader theReader = new StreamReader(path);
+			using StreamReader theReader = new StreamReader(path);
 			string line = theReader.ReadLine();
 			int readFilesData = 0;
 			for (readFilesData = 0; (line != null); readFilesData++) {
