@@ -516,7 +516,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // At zero Power every checkpoint is forced on so that CheckIfPoint ends the race.
         // WhatPoint is set to 99 last so the finish is shown as a loss.
-        if (!(Power > 0))
+        if (Power <= 0)
         {
             WhatPoint = 4;
             Point1 = 1;
@@ -563,15 +563,15 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // The acceleration step only updates below speed 10, so at higher speed the last value is
         // kept and camera zoom keeps a steady rate.
-        if (!(RigidbodyVelocityMagnitude >= 10)) PosoEpitaxinsi = RigidbodyVelocityMagnitude / 980;
+        if (RigidbodyVelocityMagnitude < 10) PosoEpitaxinsi = RigidbodyVelocityMagnitude / 980;
 
         // The camera offset is clamped to about [-0.6, 0.4]. Throttle pulls the camera out,
         // braking pulls it in, and each drifts back toward 0 when released.
-        if (UP == 1 && !(CameraApomakrinete >= 0.4f)) CameraApomakrinete += PosoEpitaxinsi / 3.6f;
-        if (UP == 0 && !(CameraApomakrinete <= 0)) CameraApomakrinete -= PosoEpitaxinsi / 5;
+        if (UP == 1 && CameraApomakrinete < 0.4f) CameraApomakrinete += PosoEpitaxinsi / 3.6f;
+        if (UP == 0 && CameraApomakrinete > 0) CameraApomakrinete -= PosoEpitaxinsi / 5;
 
-        if (DOWN == 1 && !(CameraApomakrinete <= -0.6f)) CameraApomakrinete -= PosoEpitaxinsi / 5;
-        if (DOWN == 0 && !(CameraApomakrinete >= 0)) CameraApomakrinete += PosoEpitaxinsi / 5;
+        if (DOWN == 1 && CameraApomakrinete > -0.6f) CameraApomakrinete -= PosoEpitaxinsi / 5;
+        if (DOWN == 0 && CameraApomakrinete < 0) CameraApomakrinete += PosoEpitaxinsi / 5;
 
         JSelectMenu.CameraDistance = CameraDistanceSave + CameraApomakrinete;
 
@@ -590,13 +590,13 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // lime, above 80 green.
         if (Power <= 25) GUI.color = Color.red;
 
-        if (!(Power <= 25) && !(Power > 40)) GUI.color = new Color(1, 0.5f, 0, 1);
+        if (Power > 25 && Power <= 40) GUI.color = new Color(1, 0.5f, 0, 1);
 
-        if (!(Power <= 40) && !(Power > 60)) GUI.color = Color.yellow;
+        if (Power > 40 && Power <= 60) GUI.color = Color.yellow;
 
-        if (!(Power <= 60) && !(Power > 80)) GUI.color = new Color(0.5f, 1, 0, 1);
+        if (Power > 60 && Power <= 80) GUI.color = new Color(0.5f, 1, 0, 1);
 
-        if (!(Power <= 80)) GUI.color = Color.green;
+        if (Power > 80) GUI.color = Color.green;
 
         GUI.Label(new Rect(Screen.width / 10, a + Screen.height / 42, Screen.width / 2, Screen.height / 8),
             h + "%");
@@ -607,7 +607,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Coins pay x2 at a shown speed of 100 or more, and the speed text turns green past the
         // same threshold.
-        if (!(CurrentSpeed >= 100))
+        if (CurrentSpeed < 100)
         {
             GUI.color = Color.black;
             GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 10.05f, Screen.width / 3, Screen.height / 14),
@@ -626,7 +626,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 "       x 2    " + PosaCoinsWin + "%");
         }
 
-        if (!(CurrentSpeed >= 100))
+        if (CurrentSpeed < 100)
         {
             GUI.color = Color.black;
             GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
@@ -706,8 +706,8 @@ public class PlayerCar_SUBARU : MonoBehaviour
             Time.timeScale = 0.9f;
             rigidbody.AddForce(Vector3.up * -(220 * (rigidbody.velocity.magnitude / 20)));
 
-            if (!(Speed > 2))
-                if (!(rigidbody.velocity.magnitude >= 1))
+            if (Speed <= 2)
+                if (rigidbody.velocity.magnitude < 1)
                     Time.timeScale = 0;
 
             if (FrontLeftWheel != null)
@@ -773,7 +773,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             float volume;
             volume = CarAudio.volume;
             // Engine volume fades by 0.005 per GUI call down to a floor of 0.1.
-            if (!(volume <= 0.1F)) CarAudio.volume = volume - 0.005F;
+            if (volume > 0.1F) CarAudio.volume = volume - 0.005F;
 
             CarAudio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) * 0.5f + 0.4f;
             RigidbodyVelocityMagnitude = rigidbody.velocity.magnitude;
@@ -990,7 +990,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // A track index of 0 or less means the scene was started without the menu. Test defaults
         // are then set, with track 2 and everything unlocked, and the data file is created and
         // loaded.
-        if (!(JSelectMenu.PistaSelect > 0))
+        if (JSelectMenu.PistaSelect <= 0)
         {
             JSelectMenu.PistaSelect = 2;
             JSelectMenu.AllLevelUnLockAndMoneyButton = 1;
@@ -1552,7 +1552,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             CoinGet = 0;
         }
 
-        if (!(FlogaOn <= 0))
+        if (FlogaOn > 0)
         {
             if (!CarHitAudio.isPlaying && FlogaOn == 1)
                 SkasimataAudio.Play();
@@ -1574,7 +1574,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Suspension breaks above 12200 plus 250 per upgrade, with a further 4000 at 10 or more
         // upgrades. For example, 10 upgrades give 18700.
-        if (!(PosoUpgradeSuspension < 10)) suspensionLimit = 12200 + PosoUpgradeSuspension * 250 + 4000;
+        if (PosoUpgradeSuspension >= 10) suspensionLimit = 12200 + PosoUpgradeSuspension * 250 + 4000;
         else suspensionLimit = 12200 + PosoUpgradeSuspension * 250;
 
         GenikoAudio.volume = hitVolume;
@@ -1592,13 +1592,13 @@ public class PlayerCar_SUBARU : MonoBehaviour
             RRhit = 29000;
         }
 
-        if (!(FLhit <= MaxHitRoda)) MaxHitRoda = (int)FLhit;
+        if (FLhit > MaxHitRoda) MaxHitRoda = (int)FLhit;
 
-        if (!(FRhit <= MaxHitRoda)) MaxHitRoda = (int)FRhit;
+        if (FRhit > MaxHitRoda) MaxHitRoda = (int)FRhit;
 
-        if (!(RLhit <= MaxHitRoda)) MaxHitRoda = (int)RLhit;
+        if (RLhit > MaxHitRoda) MaxHitRoda = (int)RLhit;
 
-        if (!(RRhit <= MaxHitRoda)) MaxHitRoda = (int)RRhit;
+        if (RRhit > MaxHitRoda) MaxHitRoda = (int)RRhit;
 
         HitYpolipo = MaxHitRoda - suspensionLimit;
         // This is the peak wheel load as a percent of the break limit. The shown value climbs
@@ -1606,13 +1606,13 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // suspension has broken.
         SuspensionTisEkatoFloat = MaxHitRoda / suspensionLimit * 100;
 
-        if (!(SuspensionTisEkatoFloat <= SuspensionTisEkatoFloatSave))
+        if (SuspensionTisEkatoFloat > SuspensionTisEkatoFloatSave)
             SuspensionTisEkatoFloatSave = SuspensionTisEkatoFloat;
 
-        if (!(SuspensionTisEkatoFloatSave <= SuspensionTisEkatoPrint))
+        if (SuspensionTisEkatoFloatSave > SuspensionTisEkatoPrint)
             SuspensionTisEkatoPrint += Time.deltaTime * 142;
 
-        if (!(SuspensionTisEkatoPrint <= SuspensionTisEkatoFloatSave) && SuspensionBreak == 0)
+        if (SuspensionTisEkatoPrint > SuspensionTisEkatoFloatSave && SuspensionBreak == 0)
         {
             SuspensionTisEkatoFloatSave = 0;
             SuspensionTisEkatoPrint -= Time.deltaTime * 12;
@@ -1623,64 +1623,64 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // Hit sound and break checks run only for loads above 28000, so the inner 740 test always
         // holds. With the shown limits of at least 12200, any such load also breaks the
         // suspension.
-        if (!(FLhit <= 28000))
+        if (FLhit > 28000)
         {
-            if (!(FLhit <= 740))
+            if (FLhit > 740)
             {
                 CarHitAudio.volume = hitVolume * FLhit / 1420;
                 if (!CarHitAudio.isPlaying)
                     CarHitAudio.Play();
             }
 
-            if (!(FLhit <= suspensionLimit))
+            if (FLhit > suspensionLimit)
             {
                 FLhit = 0;
                 SuspensionBreak = 1;
             }
         }
 
-        if (!(FRhit <= 28000))
+        if (FRhit > 28000)
         {
-            if (!(FRhit <= 740))
+            if (FRhit > 740)
             {
                 CarHitAudio.volume = hitVolume * FRhit / 1420;
                 if (!CarHitAudio.isPlaying)
                     CarHitAudio.Play();
             }
 
-            if (!(FRhit <= suspensionLimit))
+            if (FRhit > suspensionLimit)
             {
                 FRhit = 0;
                 SuspensionBreak = 1;
             }
         }
 
-        if (!(RLhit <= 28000))
+        if (RLhit > 28000)
         {
-            if (!(RLhit <= 740))
+            if (RLhit > 740)
             {
                 CarHitAudio.volume = hitVolume * RLhit / 1420;
                 if (!CarHitAudio.isPlaying)
                     CarHitAudio.Play();
             }
 
-            if (!(RLhit <= suspensionLimit))
+            if (RLhit > suspensionLimit)
             {
                 RLhit = 0;
                 SuspensionBreak = 1;
             }
         }
 
-        if (!(RRhit <= 28000))
+        if (RRhit > 28000)
         {
-            if (!(RRhit <= 740))
+            if (RRhit > 740)
             {
                 CarHitAudio.volume = hitVolume * RRhit / 1420;
                 if (!CarHitAudio.isPlaying)
                     CarHitAudio.Play();
             }
 
-            if (!(RRhit <= suspensionLimit))
+            if (RRhit > suspensionLimit)
             {
                 RRhit = 0;
                 SuspensionBreak = 1;
@@ -1714,9 +1714,9 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // later by a heavy brake.
         if (Go321Int > 0)
         {
-            if (UP == 1 && !(GKAZI >= 0.6f))
+            if (UP == 1 && GKAZI < 0.6f)
                 GKAZI += 0.02f;
-            else if (!(GKAZI <= 0))
+            else if (GKAZI > 0)
                 GKAZI -= 0.010f;
 
             if (GKAZI > 0.6f) GKAZI -= 0.1f;
@@ -1744,50 +1744,50 @@ public class PlayerCar_SUBARU : MonoBehaviour
             EngineTorque /= 2;
         }
 
-        if (Point4 == 1 && !(Speed > 2))
-            if (!(rigidbody.velocity.magnitude >= 1) && !(GkaziSound <= 0))
+        if (Point4 == 1 && Speed <= 2)
+            if (rigidbody.velocity.magnitude < 1 && GkaziSound > 0)
                 GkaziSound -= 0.020f;
-        if (Point4 == 1 && !(Speed > 2))
-            if (!(rigidbody.velocity.magnitude >= 1) && !(GkaziSound >= 0))
+        if (Point4 == 1 && Speed <= 2)
+            if (rigidbody.velocity.magnitude < 1 && GkaziSound < 0)
                 GkaziSound += 0.020f;
 
-        if (UP == 1 && !(GkaziSound >= 0.8f) && Go321Int <= 0 && !(EngineRPM <= 0) && FrontLeftWheel != null &&
+        if (UP == 1 && GkaziSound < 0.8f && Go321Int <= 0 && EngineRPM > 0 && FrontLeftWheel != null &&
             FrontRightWheel != null && RealLeftWheel != null && RealRightWheel != null)
             GkaziSound += 0.015F;
-        if (UP == 0 && !(GkaziSound <= 0) && Go321Int <= 0)
+        if (UP == 0 && GkaziSound > 0 && Go321Int <= 0)
             GkaziSound -= 0.020F;
-        if (DOWN == 1 && !(GkaziSound <= -0.6f) && Go321Int <= 0 && !(EngineRPM >= 0) && FrontLeftWheel != null &&
+        if (DOWN == 1 && GkaziSound > -0.6f && Go321Int <= 0 && EngineRPM < 0 && FrontLeftWheel != null &&
             FrontRightWheel != null && RealLeftWheel != null && RealRightWheel != null)
             GkaziSound -= 0.010F;
-        if (DOWN == 0 && !(GkaziSound >= 0) && Go321Int <= 0 && !(EngineRPM >= 0)) GkaziSound += 0.020F;
+        if (DOWN == 0 && GkaziSound < 0 && Go321Int <= 0 && EngineRPM < 0) GkaziSound += 0.020F;
 
         // The throttle value GKAZI ramps in 0.05 steps per physics step up to 1 with UP, and in
         // 0.2 steps down to -1 with DOWN. GetGkazi copies it when it changes.
-        if (UP == 1 && !(GKAZI >= 1f) && Go321Int <= 0)
+        if (UP == 1 && GKAZI < 1f && Go321Int <= 0)
         {
             GKAZI += 0.05F;
             GetGkazi = GKAZI;
         }
 
-        if (UP == 0 && !(GKAZI <= 0.1f) && Go321Int <= 0)
+        if (UP == 0 && GKAZI > 0.1f && Go321Int <= 0)
         {
             GKAZI -= 0.05F;
             GetGkazi = GKAZI;
         }
 
-        if (UP == 0 && !(GKAZI <= 0.01f) && Go321Int <= 0)
+        if (UP == 0 && GKAZI > 0.01f && Go321Int <= 0)
         {
             GKAZI -= 0.01f;
             GetGkazi = GKAZI;
         }
 
-        if (DOWN == 1 && !(GKAZI <= -1f) && Go321Int <= 0)
+        if (DOWN == 1 && GKAZI > -1f && Go321Int <= 0)
         {
             GKAZI -= 0.200F;
             GetGkazi = GKAZI;
         }
 
-        if (DOWN == 0 && !(GKAZI >= 0) && Go321Int <= 0)
+        if (DOWN == 0 && GKAZI < 0 && Go321Int <= 0)
         {
             GKAZI += 0.200F;
             GetGkazi = GKAZI;
@@ -1795,7 +1795,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         MaxSpeed = 160 + PosoUpgradeEngine * 0.200F + PosoUpgradeWheels * 2.8f + NitroHP / 80;
 
-        if (!(Speed >= MaxSpeed) && !(GetGkazi <= 0))
+        if (Speed < MaxSpeed && GetGkazi > 0)
         {
             throttle = EngineTorque / 4 * GearRatio[CurrentGear] * GetGkazi;
             if (FrontLeftWheel != null) FrontLeftWheel.brakeTorque = 0;
@@ -1808,9 +1808,9 @@ public class PlayerCar_SUBARU : MonoBehaviour
             // Reverse throttle brakes only above 27 units/s while the wheels still roll forward.
             // Otherwise it drives backward through Prosorina_EngineTorque until the wheels reach
             // -150 rpm.
-            if (!(GetGkazi >= 0) && !(rigidbody.velocity.magnitude <= 27))
+            if (GetGkazi < 0 && rigidbody.velocity.magnitude > 27)
             {
-                if (!(FrontLeftWheelrpm <= 0))
+                if (FrontLeftWheelrpm > 0)
                 {
                     if (FrontLeftWheel != null) FrontLeftWheel.brakeTorque = 550 + PosoUpgradeBrake * 50;
                     if (FrontRightWheel != null) FrontRightWheel.brakeTorque = 550 + PosoUpgradeBrake * 50;
@@ -1819,7 +1819,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 }
                 else
                 {
-                    if (!(FrontLeftWheelrpm > 0))
+                    if (FrontLeftWheelrpm <= 0)
                     {
                         if (FrontLeftWheel != null) FrontLeftWheel.brakeTorque = 0;
                         if (FrontRightWheel != null) FrontRightWheel.brakeTorque = 0;
@@ -1828,7 +1828,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                     }
                 }
 
-                if (!(FrontLeftWheelrpm <= -150))
+                if (FrontLeftWheelrpm > -150)
                     throttle = Prosorina_EngineTorque / GearRatio[CurrentGear] * GetGkazi;
                 else throttle = 0;
             }
@@ -1845,7 +1845,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Light throttle (0 to 0.2) on wheels turning above 50 rpm applies a small engine-braking
         // torque of 90.
-        if (!(GetGkazi < 0) && !(GetGkazi > 0.2f) && !(FrontLeftWheelrpm <= 0) && !(FrontLeftWheelrpm <= 50))
+        if (GetGkazi >= 0 && GetGkazi <= 0.2f && FrontLeftWheelrpm > 0 && FrontLeftWheelrpm > 50)
         {
             if (FrontLeftWheel != null) FrontLeftWheel.brakeTorque = 90;
             if (FrontRightWheel != null) FrontRightWheel.brakeTorque = 90;
@@ -1853,16 +1853,16 @@ public class PlayerCar_SUBARU : MonoBehaviour
             if (RealRightWheel != null) RealRightWheel.brakeTorque = 90;
         }
 
-        if (DOWN == 1 && FrontLeftWheel != null && !(FrontLeftWheel.rpm < 0))
+        if (DOWN == 1 && FrontLeftWheel != null && FrontLeftWheel.rpm >= 0)
         {
-            if (FrontLeftWheel != null && !(FrontLeftWheel.rpm < 0))
+            if (FrontLeftWheel != null && FrontLeftWheel.rpm >= 0)
                 brakeLights.SetFloat("_Intensity", Mathf.Abs(6));
         }
         else brakeLights.SetFloat("_Intensity", 0.2f);
 
         // Below 24.5 units/s with little or no throttle, a fixed forward torque of 320 is applied,
         // so the car creeps ahead even off the pedal.
-        if (!(rigidbody.velocity.magnitude > 24.5f) && !(GetGkazi > 0.2f)) throttle = 320;
+        if (rigidbody.velocity.magnitude <= 24.5f && GetGkazi <= 0.2f) throttle = 320;
 
 
         if (PataoXoma == 1)
@@ -1873,12 +1873,12 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Torque is cut when engine rpm reaches MaxStrofes, and for each wheel at 1950 rpm or
         // more. Negative torque is clamped to -250.
-        if (!(EngineRPM >= MaxStrofes))
+        if (EngineRPM < MaxStrofes)
         {
-            if (!(throttle >= -250)) throttle = -250;
+            if (throttle < -250) throttle = -250;
 
             if (FrontLeftWheel != null)
-                if (!(FrontLeftWheel.rpm >= 1950))
+                if (FrontLeftWheel.rpm < 1950)
                     FrontLeftWheel.motorTorque = throttle;
                 else
                 {
@@ -1887,7 +1887,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 }
 
             if (FrontRightWheel != null)
-                if (!(FrontRightWheel.rpm >= 1950))
+                if (FrontRightWheel.rpm < 1950)
                     FrontRightWheel.motorTorque = throttle;
                 else
                 {
@@ -1896,7 +1896,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 }
 
             if (RealLeftWheel != null)
-                if (!(RealLeftWheel.rpm >= 1950))
+                if (RealLeftWheel.rpm < 1950)
                     RealLeftWheel.motorTorque = throttle;
                 else
                 {
@@ -1905,7 +1905,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 }
 
             if (RealRightWheel != null)
-                if (!(RealRightWheel.rpm >= 1950))
+                if (RealRightWheel.rpm < 1950)
                     RealRightWheel.motorTorque = throttle;
                 else
                 {
@@ -1925,14 +1925,14 @@ public class PlayerCar_SUBARU : MonoBehaviour
             // This second pass re-applies throttle only when the pedal is at zero or below and
             // that wheel is above -100 rpm.
             Prosorina_EngineTorque = EngineTorque;
-            if (FrontLeftWheel != null && !(FrontLeftWheel.rpm <= -100) && !(GetGkazi > 0))
+            if (FrontLeftWheel != null && FrontLeftWheel.rpm > -100 && GetGkazi <= 0)
                 FrontLeftWheel.motorTorque = throttle;
 
-            if (FrontRightWheel != null && !(FrontRightWheel.rpm <= -100) && !(GetGkazi > 0))
+            if (FrontRightWheel != null && FrontRightWheel.rpm > -100 && GetGkazi <= 0)
                 FrontRightWheel.motorTorque = throttle;
-            if (RealLeftWheel != null && !(RealLeftWheel.rpm <= -100) && !(GetGkazi > 0))
+            if (RealLeftWheel != null && RealLeftWheel.rpm > -100 && GetGkazi <= 0)
                 RealLeftWheel.motorTorque = throttle;
-            if (RealRightWheel != null && !(RealRightWheel.rpm <= -100) && !(GetGkazi > 0))
+            if (RealRightWheel != null && RealRightWheel.rpm > -100 && GetGkazi <= 0)
                 RealRightWheel.motorTorque = throttle;
         }
         else
@@ -1960,8 +1960,8 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (PosaFindXomaClone > 3)
         {
             SkidAudio.volume = CarVolume * 1f;
-            if (!SkidAudio.isPlaying && !(SkidMetritis <= 0)) SkidAudio.Play();
-            else if (SkidAudio.isPlaying && !(SkidMetritis > 0)) SkidAudio.Stop();
+            if (!SkidAudio.isPlaying && SkidMetritis > 0) SkidAudio.Play();
+            else if (SkidAudio.isPlaying && SkidMetritis <= 0) SkidAudio.Stop();
         }
         else
         {
@@ -2080,7 +2080,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
     public virtual void CheckTurn()
     {
         FastTurn = 2.850F;
-        if (!(FastTurn >= 0.450f)) FastTurn = 0.450f;
+        if (FastTurn < 0.450f) FastTurn = 0.450f;
 
         if (LEFT == 0 && RIGHT == 0)
         {
@@ -2096,7 +2096,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             rigidbody.velocity = velocity;
         }
 
-        if (!(AlagiTaxititas >= 1) && Go321Int <= 0) AlagiTaxititas += 1 * Time.deltaTime * 3;
+        if (AlagiTaxititas < 1 && Go321Int <= 0) AlagiTaxititas += 1 * Time.deltaTime * 3;
 
         Vector3 eulerAngles;
 
@@ -2134,7 +2134,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (LEFT == 1 && FrontLeftWheel != null && FrontRightWheel != null && RealLeftWheel != null &&
             RealRightWheel != null)
         {
-            if (!(RigidbodyVelocityMagnitude <= 15))
+            if (RigidbodyVelocityMagnitude > 15)
             {
                 FrontLeftWheel.suspensionDistance = (0.2f + UP * 0.150f * AlagiTaxititas) -
                                                     (DOWN * 0.150f * AlagiTaxititas) + LEFT * 0.150f;
@@ -2150,7 +2150,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             }
 
             // The sideways push grows with speed and is capped at 750.
-            if (!(Time.deltaTime * 900 * RigidbodyVelocityMagnitude >= 750))
+            if (Time.deltaTime * 900 * RigidbodyVelocityMagnitude < 750)
                 rigidbody.AddForce(Vector3.forward * -Time.deltaTime * 900 * RigidbodyVelocityMagnitude);
             else
                 rigidbody.AddForce(Vector3.forward * -(750));
@@ -2158,13 +2158,13 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // With the left key released, a negative TURN eases back toward 0 by 0.05 per step.
         if (LEFT == 0)
-            if (!(TURN >= 0))
+            if (TURN < 0)
                 TURN += 0.050f;
 
         if (RIGHT == 1 && FrontLeftWheel != null && FrontRightWheel != null && RealLeftWheel != null &&
             RealRightWheel != null)
         {
-            if (!(RigidbodyVelocityMagnitude <= 15))
+            if (RigidbodyVelocityMagnitude > 15)
             {
                 FrontLeftWheel.suspensionDistance = (0.2f + UP * 0.150f * AlagiTaxititas) -
                                                     (DOWN * 0.150f * AlagiTaxititas);
@@ -2179,18 +2179,18 @@ public class PlayerCar_SUBARU : MonoBehaviour
                                                     (DOWN * 0.050f * AlagiTaxititas) + RIGHT * 0.150f;
             }
 
-            if (!(Time.deltaTime * 900 * RigidbodyVelocityMagnitude >= 750))
+            if (Time.deltaTime * 900 * RigidbodyVelocityMagnitude < 750)
                 rigidbody.AddForce(Vector3.forward * Time.deltaTime * 900 * RigidbodyVelocityMagnitude);
             else
                 rigidbody.AddForce(Vector3.forward * 750);
         }
 
         if (RIGHT == 0)
-            if (!(TURN <= 0))
+            if (TURN > 0)
                 TURN -= 0.050f;
 
         // Height is capped at 0.5 so the car cannot rise above the track.
-        if (!(transform.position.y <= 0.5f))
+        if (transform.position.y > 0.5f)
         {
             Vector3 position;
 
@@ -2203,8 +2203,8 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Roll is limited to 9 degrees one way. Angles of 200 or more are left alone, so the other
         // side wraps around from 360.
-        if (!(transform.eulerAngles.z <= 9))
-            if (!(transform.eulerAngles.z >= 200))
+        if (transform.eulerAngles.z > 9)
+            if (transform.eulerAngles.z < 200)
             {
                 Vector3 tiltAngles;
 
@@ -2214,10 +2214,10 @@ public class PlayerCar_SUBARU : MonoBehaviour
             }
 
         DiaforaTurn = Mathf.Abs(180 - transform.eulerAngles.y) / 80;
-        if (!(DiaforaTurn <= 0.300f)) DiaforaTurn = 0.300f;
+        if (DiaforaTurn > 0.300f) DiaforaTurn = 0.300f;
 
         HowTurn = 10 - RigidbodyVelocityMagnitude / 4.5f;
-        if (!(HowTurn >= 3.4f)) HowTurn = 3.4f;
+        if (HowTurn < 3.4f) HowTurn = 3.4f;
 
         TimoniStribi = HowTurn * TURN * 3.8f * Time.deltaTime * 40;
 
@@ -2252,18 +2252,18 @@ public class PlayerCar_SUBARU : MonoBehaviour
     public virtual void ShiftGears()
     {
         // At 600 rpm or below the gear drops to first.
-        if (!(EngineRPM > 600)) CurrentGear = 0;
+        if (EngineRPM <= 600) CurrentGear = 0;
 
         int appropriateGear;
 
         // When over-revving, the lowest gear that keeps front-left rpm times ratio under the
         // maximum is picked. If none fits, the gear is kept.
-        if (!(EngineRPM < MaxEngineRPM))
+        if (EngineRPM >= MaxEngineRPM)
         {
             appropriateGear = CurrentGear;
             for (int i = 0; i < GearRatio.Length; i++)
                 if (FrontLeftWheel != null)
-                    if (!(FrontLeftWheel.rpm * GearRatio[i] >= MaxEngineRPM))
+                    if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
                     {
                         appropriateGear = i;
                         AlagiTaxititas = 0;
@@ -2275,12 +2275,12 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // When under-revving, the highest gear that keeps rpm times ratio above the minimum is
         // picked. If none fits, the gear is kept.
-        if (!(EngineRPM > MinEngineRPM))
+        if (EngineRPM <= MinEngineRPM)
         {
             appropriateGear = CurrentGear;
             for (int j = GearRatio.Length - 1; j >= 0; j--)
                 if (FrontLeftWheel != null)
-                    if (!(FrontLeftWheel.rpm * GearRatio[j] <= MinEngineRPM))
+                    if (FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM)
                     {
                         appropriateGear = j;
                         AlagiTaxititas = 0;

@@ -22,7 +22,7 @@ public class Timoni : MonoBehaviour {
 		}
 		// With no input, or with left input, a wheel that is turned to the right is driven back
 		// toward zero.
-		if(r==0&&transform.localEulerAngles.y>0 && transform.localEulerAngles.y<120||!(r>=0)&&transform.localEulerAngles.y>0 && !(transform.localEulerAngles.y>=120))
+		if(r==0&&transform.localEulerAngles.y>0 && transform.localEulerAngles.y<120||r<0&&transform.localEulerAngles.y>0 && transform.localEulerAngles.y<120)
 		{
 			//kinima sto mideniko
 			transform.Rotate(new Vector3(0,40,0),Time.deltaTime*-260);
