@@ -547,10 +547,8 @@ public class PlayerCar_SUBARU : MonoBehaviour
             }
         }
 
-        int a;
-
-        a = default(int);
         // This is the vertical HUD offset. It stays 0 when LiteOrFull is neither 0 nor 1.
+        int a = 0;
         if (JSelectMenu.LiteOrFull == 0) a = Screen.height / 9;
 
         if (JSelectMenu.LiteOrFull == 1) a = 5;
@@ -577,9 +575,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Physics speed is scaled by 1.8 for display. For example, 50 units/s gives ceil(89) = 89.
         CurrentSpeed = Mathf.CeilToInt(RigidbodyVelocityMagnitude * 1.8f - 1);
-        int h;
-        h = default(int);
-        h = Mathf.CeilToInt(Power);
+        int h = Mathf.CeilToInt(Power);
 
 
         GUI.Label(new Rect(0, a, Screen.width / 2, Screen.height / 8), SuspensionTisEkatoTexture);
@@ -770,8 +766,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             EngineRPM = (FrontLeftWheelrpm + FrontRightWheelrpm + RealLeftWheelrpm + RealRightWheelrpm) / 4 *
                         GearRatio[CurrentGear];
 
-            float volume;
-            volume = CarAudio.volume;
+            float volume = CarAudio.volume;
             // Engine volume fades by 0.005 per GUI call down to a floor of 0.1.
             if (volume > 0.1F) CarAudio.volume = volume - 0.005F;
 
@@ -1008,9 +1003,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // of 1 set just above.
         PosoUpgradeEngine = FilesDataDim[JSelectMenu.PioJeepExo * 4 + 14];
 
-        int baseTorque;
-
-        baseTorque = 300;
+        int baseTorque = 300;
         // Torque is 300 plus 50 per engine upgrade. For example, 3 upgrades give 450. Car numbers
         // outside 1 to 12 keep the inspector value.
         if (JSelectMenu.PioJeepExo == 1) EngineTorque = baseTorque + PosoUpgradeEngine * 50;
@@ -1392,12 +1385,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
                 int record3Value = 0;
 
-                string lapTimeDigits = string.Empty;
-
-                int lapTimeValue;
-
-                lapTimeValue = default(int);
-                lapTimeDigits = iMinutes.ToString();
+                string lapTimeDigits = iMinutes.ToString();
                 if (iSeconds < 10) lapTimeDigits = lapTimeDigits + "0" + iSeconds.ToString();
                 else lapTimeDigits = lapTimeDigits + iSeconds.ToString();
                 if (iHundredths < 10) lapTimeDigits = lapTimeDigits + "0" + iHundredths.ToString();
@@ -1405,7 +1393,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 // The lap time is packed as minutes followed by two-digit seconds and two-digit
                 // hundredths, so 1:05.07 becomes "10507" and parses to 10507. Saved records are
                 // packed the same way, so the integers compare in time order.
-                lapTimeValue = int.Parse(lapTimeDigits);
+                int lapTimeValue = int.Parse(lapTimeDigits);
 
                 // The track number is 1-based, so entry PistaSelect-1 must already exist in
                 // Recors1, Recors2 and Recors3 before a lap can finish.
@@ -1562,15 +1550,9 @@ public class PlayerCar_SUBARU : MonoBehaviour
         Prosorina_GlistreiMprosta = GlistreiMprosta;
         Prosorina_GlistreiPlai = GlistreiPlai;
 
-        float hitVolume;
-
-        hitVolume = default(float);
-
-        hitVolume = CarVolume / 2;
+        float hitVolume = CarVolume / 2;
 
         float suspensionLimit;
-
-        suspensionLimit = default(float);
 
         // Suspension breaks above 12200 plus 250 per upgrade, with a further 4000 at 10 or more
         // upgrades. For example, 10 upgrades give 18700.
@@ -1943,11 +1925,9 @@ public class PlayerCar_SUBARU : MonoBehaviour
             if (RealRightWheel != null) RealRightWheel.motorTorque = 0;
         }
 
-        float turnGrip;
-
         // Side grip falls with steering and speed. For example, TURN 0 at speed 40 gives 1.4 - 1/5
         // = 1.2.
-        turnGrip = 1.4f - Mathf.Abs(TURN + RigidbodyVelocityMagnitude / 40) / 5;
+        float turnGrip = 1.4f - Mathf.Abs(TURN + RigidbodyVelocityMagnitude / 40) / 5;
         // The car turns by rotating the body around the front axle midpoint. steerAngle is kept at
         // 0 in CheckTurn.
         if (FrontLeftWheel != null && FrontRightWheel != null)
@@ -1969,13 +1949,9 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 SkidAudio.Stop();
         }
 
-        float skidGrip;
-
-        skidGrip = 0;
-
         // Only the front wheels lose side grip with SkidMetritis. For example, 6 gives 1 - 0.1 =
         // 0.9.
-        skidGrip = 1 - SkidMetritis / 3 / 20;
+        float skidGrip = 1 - SkidMetritis / 3 / 20;
 
         if (FrontLeftWheel != null)
         {
@@ -2084,31 +2060,23 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         if (LEFT == 0 && RIGHT == 0)
         {
-            float slowedVelocityZ;
-
-            Vector3 velocity;
-
             // With no steering, Z velocity is damped, dividing by 1 + 3.3*dt each step.
-            slowedVelocityZ = rigidbody.velocity.z / (1 + Time.deltaTime * 3.3f);
+            float slowedVelocityZ = rigidbody.velocity.z / (1 + Time.deltaTime * 3.3f);
 
-            velocity = rigidbody.velocity;
+            Vector3 velocity = rigidbody.velocity;
             velocity.z = slowedVelocityZ;
             rigidbody.velocity = velocity;
         }
 
         if (AlagiTaxititas < 1 && Go321Int <= 0) AlagiTaxititas += 1 * Time.deltaTime * 3;
 
-        Vector3 eulerAngles;
-
-        eulerAngles = transform.eulerAngles;
+        Vector3 eulerAngles = transform.eulerAngles;
         // Yaw is forced back to 180 every step, so the body faces one fixed direction. Steering
         // moves it sideways through forces along Z.
         eulerAngles.y = 180;
         transform.eulerAngles = eulerAngles;
 
-        Vector3 centerOfMass;
-
-        centerOfMass = rigidbody.centerOfMass;
+        Vector3 centerOfMass = rigidbody.centerOfMass;
         centerOfMass.y = 0;
         rigidbody.centerOfMass = centerOfMass;
 
@@ -2192,9 +2160,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         // Height is capped at 0.5 so the car cannot rise above the track.
         if (transform.position.y > 0.5f)
         {
-            Vector3 position;
-
-            position = transform.position;
+            Vector3 position = transform.position;
             position.y = 0.5f;
             transform.position = position;
         }
@@ -2206,9 +2172,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (transform.eulerAngles.z > 9)
             if (transform.eulerAngles.z < 200)
             {
-                Vector3 tiltAngles;
-
-                tiltAngles = transform.eulerAngles;
+                Vector3 tiltAngles = transform.eulerAngles;
                 tiltAngles.z = 9;
                 transform.eulerAngles = tiltAngles;
             }
