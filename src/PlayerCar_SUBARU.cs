@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class PlayerCar_SUBARU : MonoBehaviour
@@ -896,37 +895,37 @@ public class PlayerCar_SUBARU : MonoBehaviour
     public virtual void Awake()
     {
         // This gets the component itself, since it lives on the same object.
-        car = (PlayerCar_SUBARU)transform.GetComponent(typeof(PlayerCar_SUBARU));
+        car = transform.GetComponent<PlayerCar_SUBARU>();
 
         // All clip volumes below scale from this reduced base, so changing CarVolume in the
         // inspector scales them all.
         CarVolume *= 0.4f;
 
-        CarAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        CarAudio = gameObject.AddComponent<AudioSource>();
         CarAudio.loop = true;
         CarAudio.playOnAwake = true;
         CarAudio.clip = DCar;
         CarAudio.volume = CarVolume;
 
-        CarHitAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        CarHitAudio = gameObject.AddComponent<AudioSource>();
         CarHitAudio.loop = false;
         CarHitAudio.playOnAwake = true;
         CarHitAudio.clip = CarHitSound;
         CarHitAudio.volume = CarVolume;
 
-        CoinGetAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        CoinGetAudio = gameObject.AddComponent<AudioSource>();
         CoinGetAudio.loop = false;
         CoinGetAudio.playOnAwake = true;
         CoinGetAudio.clip = CoinGetSound;
         CoinGetAudio.volume = CarVolume;
 
-        XomaAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        XomaAudio = gameObject.AddComponent<AudioSource>();
         XomaAudio.loop = false;
         XomaAudio.playOnAwake = true;
         XomaAudio.clip = XomaSound;
         XomaAudio.volume = CarVolume;
 
-        GenikoAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        GenikoAudio = gameObject.AddComponent<AudioSource>();
         GenikoAudio.loop = false;
         GenikoAudio.playOnAwake = false;
         // With base 1 this gives 32, but AudioSource volume is effectively capped at 1. CheckGkazi
@@ -934,33 +933,33 @@ public class PlayerCar_SUBARU : MonoBehaviour
         GenikoAudio.volume = CarVolume * 80;
         GenikoAudio.Play();
 
-        WinAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        WinAudio = gameObject.AddComponent<AudioSource>();
         WinAudio.loop = false;
         WinAudio.playOnAwake = true;
         WinAudio.clip = DWinSound;
         WinAudio.volume = CarVolume * 2;
 
-        Go321Audio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        Go321Audio = gameObject.AddComponent<AudioSource>();
         Go321Audio.loop = false;
         Go321Audio.playOnAwake = true;
         Go321Audio.clip = DGo321Sound;
         Go321Audio.volume = CarVolume * 0.8F;
         Go321Audio.pitch = 1;
 
-        GoGoAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        GoGoAudio = gameObject.AddComponent<AudioSource>();
         GoGoAudio.loop = false;
         GoGoAudio.playOnAwake = true;
         GoGoAudio.clip = DGoGoSound;
         GoGoAudio.volume = CarVolume * 1;
         GoGoAudio.pitch = 1;
 
-        SkasimataAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        SkasimataAudio = gameObject.AddComponent<AudioSource>();
         SkasimataAudio.loop = false;
         SkasimataAudio.playOnAwake = true;
         SkasimataAudio.clip = DSkasimataSound;
         SkasimataAudio.volume = CarVolume * 0.9F;
 
-        SkidAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+        SkidAudio = gameObject.AddComponent<AudioSource>();
         SkidAudio.loop = true;
         SkidAudio.playOnAwake = true;
         SkidAudio.clip = DSkidSound;
@@ -1397,10 +1396,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
                 // The track number is 1-based, so entry PistaSelect-1 must already exist in
                 // Recors1, Recors2 and Recors3 before a lap can finish.
-                object record1Object = Recors1[(int)(JSelectMenu.PistaSelect - 1)];
-                if (!(record1Object is string)) record1Object = RuntimeServices.Coerce(record1Object, typeof(string));
-
-                record = (string)record1Object;
+                record = (string)Recors1[JSelectMenu.PistaSelect - 1];
                 // Records are read as fixed-width "mm:ss.hh" text, with minutes at 0, seconds at 3
                 // and hundredths at 6. A shorter or differently shaped string throws here, and a
                 // non-numeric one throws in int.Parse.
@@ -1410,20 +1406,14 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 record = minutesPart + secondsPart + hundredthsPart;
                 record1Value = int.Parse(record);
 
-                object record2Object = Recors2[(int)(JSelectMenu.PistaSelect - 1)];
-                if (!(record2Object is string)) record2Object = RuntimeServices.Coerce(record2Object, typeof(string));
-
-                record = (string)record2Object;
+                record = (string)Recors2[JSelectMenu.PistaSelect - 1];
                 minutesPart = record.Substring(0, 2);
                 secondsPart = record.Substring(3, 2);
                 hundredthsPart = record.Substring(6, 2);
                 record = minutesPart + secondsPart + hundredthsPart;
                 record2Value = int.Parse(record);
 
-                object record3Object = Recors3[(int)(JSelectMenu.PistaSelect - 1)];
-                if (!(record3Object is string)) record3Object = RuntimeServices.Coerce(record3Object, typeof(string));
-
-                record = (string)record3Object;
+                record = (string)Recors3[JSelectMenu.PistaSelect - 1];
                 minutesPart = record.Substring(0, 2);
                 secondsPart = record.Substring(3, 2);
                 hundredthsPart = record.Substring(6, 2);
@@ -1435,7 +1425,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 // below.
                 if (WhatPoint != 99)
                 {
-                    OkNoPinakas[(int)(JSelectMenu.PistaSelect - 1)] = "ok";
+                    OkNoPinakas[JSelectMenu.PistaSelect - 1] = "ok";
                     WinAudio.Play();
                     YouWinPosition = 1;
                 }
@@ -1450,7 +1440,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
                 // The finishing time goes into the second record slot when that slot is empty
                 // ("00:00.00") or holds a slower time.
                 if (record2Value == 0 || lapTimeValue < record2Value)
-                    Recors2[(int)(JSelectMenu.PistaSelect - 1)] = LapTimeText.text;
+                    Recors2[JSelectMenu.PistaSelect - 1] = LapTimeText.text;
 
                 FILES.SaveFile();
 
