@@ -535,7 +535,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (JSelectMenu.AllLevelUnLockAndMoneyButton == 1 || JSelectMenu.PistaSelect == 0 && SuspensionBreak == 0)
         {
             // Showing the debug buttons forces LiteOrFull to 0, which moves the HUD down by a
-            // ninth of the screen height (a below).
+            // ninth of the screen height (hudOffset below).
             JSelectMenu.LiteOrFull = 0;
             if (GUI.Button(new Rect(Screen.width / 90, Screen.height / 3, Screen.width / 10, Screen.height / 20), "Nitro"))
             {
@@ -547,10 +547,10 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
 
         // This is the vertical HUD offset. It stays 0 when LiteOrFull is neither 0 nor 1.
-        int a = 0;
-        if (JSelectMenu.LiteOrFull == 0) a = Screen.height / 9;
+        int hudOffset = 0;
+        if (JSelectMenu.LiteOrFull == 0) hudOffset = Screen.height / 9;
 
-        if (JSelectMenu.LiteOrFull == 1) a = 5;
+        if (JSelectMenu.LiteOrFull == 1) hudOffset = 5;
 
         GUI.color = Color.white;
 
@@ -574,12 +574,12 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         // Physics speed is scaled by 1.8 for display. For example, 50 units/s gives ceil(89) = 89.
         CurrentSpeed = Mathf.CeilToInt(RigidbodyVelocityMagnitude * 1.8f - 1);
-        int h = Mathf.CeilToInt(Power);
+        int powerPercent = Mathf.CeilToInt(Power);
 
 
-        GUI.Label(new Rect(0, a, Screen.width / 2, Screen.height / 8), SuspensionTisEkatoTexture);
+        GUI.Label(new Rect(0, hudOffset, Screen.width / 2, Screen.height / 8), SuspensionTisEkatoTexture);
         GUI.color = Color.black;
-        GUI.Label(new Rect(Screen.width / 9.92f, a + Screen.height / 42.4f, Screen.width / 2, Screen.height / 8), h + "%");
+        GUI.Label(new Rect(Screen.width / 9.92f, hudOffset + Screen.height / 42.4f, Screen.width / 2, Screen.height / 8), powerPercent + "%");
 
         // Power bands set the colour: 25 or less red, up to 40 orange, up to 60 yellow, up to 80
         // lime, above 80 green.
@@ -593,51 +593,51 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
         if (Power > 80) GUI.color = Color.green;
 
-        GUI.Label(new Rect(Screen.width / 10, a + Screen.height / 42, Screen.width / 2, Screen.height / 8),
-            h + "%");
+        GUI.Label(new Rect(Screen.width / 10, hudOffset + Screen.height / 42, Screen.width / 2, Screen.height / 8),
+            powerPercent + "%");
 
         GUI.color = Color.white;
 
-        GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 10, Screen.width / 14, Screen.height / 14), PosaCoinsWinTexture);
+        GUI.Label(new Rect(Screen.width / 90, hudOffset + Screen.height / 10, Screen.width / 14, Screen.height / 14), PosaCoinsWinTexture);
 
         // Coins pay x2 at a shown speed of 100 or more, and the speed text turns green past the
         // same threshold.
         if (CurrentSpeed < 100)
         {
             GUI.color = Color.black;
-            GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 10.05f, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 90, hudOffset + Screen.height / 10.05f, Screen.width / 3, Screen.height / 14),
                 "       x 1    " + PosaCoinsWin + "%");
             GUI.color = Color.yellow;
-            GUI.Label(new Rect(Screen.width / 94, a + Screen.height / 10, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 94, hudOffset + Screen.height / 10, Screen.width / 3, Screen.height / 14),
                 "       x 1    " + PosaCoinsWin + "%");
         }
         else
         {
             GUI.color = Color.black;
-            GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 10.05f, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 90, hudOffset + Screen.height / 10.05f, Screen.width / 3, Screen.height / 14),
                 "       x 2    " + PosaCoinsWin + "%");
             GUI.color = Color.green;
-            GUI.Label(new Rect(Screen.width / 94, a + Screen.height / 10, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 94, hudOffset + Screen.height / 10, Screen.width / 3, Screen.height / 14),
                 "       x 2    " + PosaCoinsWin + "%");
         }
 
         if (CurrentSpeed < 100)
         {
             GUI.color = Color.black;
-            GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 90, hudOffset + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
                 "SPEED " + CurrentSpeed);
             GUI.color = Color.yellow;
-            GUI.Label(new Rect(Screen.width / 94, a + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 94, hudOffset + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
                 "SPEED " + CurrentSpeed);
             GUI.color = Color.white;
         }
         else
         {
             GUI.color = Color.black;
-            GUI.Label(new Rect(Screen.width / 90, a + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 90, hudOffset + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
                 "SPEED " + CurrentSpeed);
             GUI.color = Color.green;
-            GUI.Label(new Rect(Screen.width / 94, a + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
+            GUI.Label(new Rect(Screen.width / 94, hudOffset + Screen.height / 5.5f, Screen.width / 3, Screen.height / 14),
                 "SPEED " + CurrentSpeed);
             GUI.color = Color.white;
         }
@@ -645,7 +645,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (PauseMenu == 0)
         {
             GUI.skin.font = myFontNormal;
-            if (GUI.Button(new Rect(Screen.width / 1.09f, a, Screen.width / 11, Screen.height / 11), PauseTexture))
+            if (GUI.Button(new Rect(Screen.width / 1.09f, hudOffset, Screen.width / 11, Screen.height / 11), PauseTexture))
             {
                 PauseMenu = 1;
                 CarAudio.Stop();
@@ -670,7 +670,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             GUI.color = Color.white;
             GUI.Label(new Rect(Screen.width / 2.9f, Screen.height / 3.3f, Screen.width / 3, Screen.height / 7), PauseLabelTexture);
             GUI.skin.font = myFontNormal;
-            if (GUI.Button(new Rect(Screen.width / 1.09f, a, Screen.width / 11, Screen.height / 11), PlayTexture))
+            if (GUI.Button(new Rect(Screen.width / 1.09f, hudOffset, Screen.width / 11, Screen.height / 11), PlayTexture))
             {
                 PauseMenu = 0;
                 Time.timeScale = 1;
