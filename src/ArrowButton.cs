@@ -19,29 +19,29 @@ public class ArrowButton : MonoBehaviour
 		{
 			// Get touch objects
 			Touch touch = Input.touches[0];
-			Touch touchCount = Input.touches[1];
+			Touch secondTouch = Input.touches[1];
 
 			if(touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position))
 			{
 				press = 1;
 			}
-			else if(touchCount.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCount.position))
+			else if(secondTouch.phase == TouchPhase.Stationary && guiTexture.HitTest(secondTouch.position))
 			{
 				press = 1;
 			}
-			else if(!guiTexture.HitTest(touch.position) && !guiTexture.HitTest(touchCount.position))
+			else if(!guiTexture.HitTest(touch.position) && !guiTexture.HitTest(secondTouch.position))
 			{
 				press = 0;
 			}
 		}
 		if(Input.touchCount==1)
 		{
-			Touch touchCountZ = Input.touches[0];
-			if(touchCountZ.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCountZ.position))
+			Touch touch = Input.touches[0];
+			if(touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position))
 			{
 				press = 1;
 			}
-			else if(!guiTexture.HitTest(touchCountZ.position))
+			else if(!guiTexture.HitTest(touch.position))
 			{
 				press = 0;
 			}

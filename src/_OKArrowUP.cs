@@ -22,7 +22,7 @@ public class _OKArrowUP : MonoBehaviour
 		{
 			// Get touch objects
 			Touch touch = Input.touches[0];
-			Touch touchCount = Input.touches[1];
+			Touch secondTouch = Input.touches[1];
 
 			// Only stationary touches count; a finger that is moving over the button does not set
 			// PressUP.
@@ -30,11 +30,11 @@ public class _OKArrowUP : MonoBehaviour
 			{
 				PressUP = 1;
 			}
-			else if(touchCount.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCount.position))
+			else if(secondTouch.phase == TouchPhase.Stationary && guiTexture.HitTest(secondTouch.position))
 			{
 				PressUP = 1;
 			}
-			else if(!guiTexture.HitTest(touch.position) && !guiTexture.HitTest(touchCount.position))
+			else if(!guiTexture.HitTest(touch.position) && !guiTexture.HitTest(secondTouch.position))
 			{
 				PressUP = 0;
 			}
@@ -42,12 +42,12 @@ public class _OKArrowUP : MonoBehaviour
 		if(Input.touchCount==1)
 		{
 			// Get touch objects
-			Touch touchCountZ = Input.touches[0];
-			if(touchCountZ.phase == TouchPhase.Stationary && guiTexture.HitTest(touchCountZ.position))
+			Touch touch = Input.touches[0];
+			if(touch.phase == TouchPhase.Stationary && guiTexture.HitTest(touch.position))
 			{
 				PressUP = 1;
 			}
-			else if(!guiTexture.HitTest(touchCountZ.position))
+			else if(!guiTexture.HitTest(touch.position))
 			{
 				PressUP = 0;
 			}
