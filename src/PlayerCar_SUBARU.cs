@@ -423,7 +423,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
     /// -1 (hold "go"), then -2 (hidden). Each stage shrinks its divisor from 5 to 2.2 at 1.4 per
     /// second, about 2 s per stage.
     /// </summary>
-    public virtual void Go321Function()
+    public void Go321Function()
     {
         if (Go321Int == 4)
         {
@@ -502,7 +502,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void OnGUI()
+    public void OnGUI()
     {
         FindXomaClone = GameObject.FindGameObjectsWithTag("XomaClone");
         PosaFindXomaClone = FindXomaClone.Length;
@@ -892,7 +892,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void Awake()
+    public void Awake()
     {
         // This gets the component itself, since it lives on the same object.
         car = transform.GetComponent<PlayerCar_SUBARU>();
@@ -966,7 +966,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         SkidAudio.volume = CarVolume * 0.8F;
     }
 
-    public virtual void Start()
+    public void Start()
     {
         timeleft = updateInterval;
 
@@ -1334,11 +1334,11 @@ public class PlayerCar_SUBARU : MonoBehaviour
         RealRightWheelsidewaysFrictionstiffnessSAVE = RealRightWheel.sidewaysFriction.stiffness;
     }
 
-    public virtual void SetupCenterOfMass()
+    public void SetupCenterOfMass()
     {
     }
 
-    public virtual void DisplayTime()
+    public void DisplayTime()
     {
         // LapTime in seconds is split for display. For example, 65.07 gives 01:05.07. Float
         // precision can make the hundredths one lower.
@@ -1349,7 +1349,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         SpeedText.text = " ";
     }
 
-    public virtual void CheckIfPoint()
+    public void CheckIfPoint()
     {
         if (Point1 == 1)
         {
@@ -1475,7 +1475,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void NitroCheck()
+    public void NitroCheck()
     {
         // An on-screen press gives a fixed nitro torque boost. Because it is scaled by the
         // deltaTime of that frame, the boost depends on frame rate. Otherwise the external nitro
@@ -1504,7 +1504,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void CheckGkazi()
+    public void CheckGkazi()
     {
         // This value feeds the finish-screen reset, which sets it back to 0.
         TransformPositionX = Mathf.Abs(Mathf.CeilToInt(rigidbody.transform.position.x));
@@ -1992,7 +1992,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         RigidbodyVelocityMagnitude = rigidbody.velocity.magnitude;
     }
 
-    public virtual void CheckRodesGround()
+    public void CheckRodesGround()
     {
         if (FrontLeftWheel != null)
             if (FrontLeftWheel.GetGroundHit(out hit))
@@ -2019,7 +2019,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             rigidbody.AddForce(Vector3.up * -(Time.deltaTime * 1800 * (rigidbody.velocity.magnitude / 20)));
     }
 
-    public virtual void CheckPliktra()
+    public void CheckPliktra()
     {
         // Keyboard arrows win whenever an input axis is active. Otherwise the on-screen arrow
         // buttons are used.
@@ -2043,7 +2043,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void CheckTurn()
+    public void CheckTurn()
     {
         FastTurn = 2.850F;
         if (FastTurn < 0.450f) FastTurn = 0.450f;
@@ -2179,7 +2179,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (FrontRightWheel != null) FrontRightWheel.steerAngle = 0;
     }
 
-    public virtual void FixedUpdate()
+    public void FixedUpdate()
     {
         // After the finish (mode 2) driving stops, and OnGUI runs its own slowdown instead.
         if (PauseMenu != 2)
@@ -2190,7 +2190,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void Update()
+    public void Update()
     {
         if (PauseMenu != 2)
         {
@@ -2203,7 +2203,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         }
     }
 
-    public virtual void ShiftGears()
+    public void ShiftGears()
     {
         // At 600 rpm or below the gear drops to first.
         if (EngineRPM <= 600) CurrentGear = 0;
@@ -2243,9 +2243,5 @@ public class PlayerCar_SUBARU : MonoBehaviour
 
             CurrentGear = appropriateGear;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
