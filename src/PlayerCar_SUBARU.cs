@@ -1705,11 +1705,8 @@ public class PlayerCar_SUBARU : MonoBehaviour
             strofometro = EngineRPM;
         }
 
-        if (FrontLeftWheel != null && FrontRightWheel != null && RealLeftWheel != null &&
-            RealRightWheel != null)
-        {
-        }
-        else
+        if (FrontLeftWheel == null || FrontRightWheel == null || RealLeftWheel == null ||
+            RealRightWheel == null)
         {
             // With any wheel gone the body is locked in Z and yaw, and torque is halved.
             rigidbody.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationY;
@@ -1828,7 +1825,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         if (DOWN == 1 && FrontLeftWheel != null && FrontLeftWheel.rpm >= 0)
         {
             if (FrontLeftWheel != null && FrontLeftWheel.rpm >= 0)
-                brakeLights.SetFloat("_Intensity", Mathf.Abs(6));
+                brakeLights.SetFloat("_Intensity", 6);
         }
         else brakeLights.SetFloat("_Intensity", 0.2f);
 
@@ -2111,7 +2108,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
             if (Time.deltaTime * 900 * RigidbodyVelocityMagnitude < 750)
                 rigidbody.AddForce(Vector3.forward * -Time.deltaTime * 900 * RigidbodyVelocityMagnitude);
             else
-                rigidbody.AddForce(Vector3.forward * -(750));
+                rigidbody.AddForce(Vector3.forward * -750);
         }
 
         // With the left key released, a negative TURN eases back toward 0 by 0.05 per step.
