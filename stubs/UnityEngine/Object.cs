@@ -108,11 +108,6 @@ namespace UnityEngine
             get { return gameObject.transform; }
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
         public T GetComponent<T>() where T : Component
         {
             return gameObject.GetComponent<T>();
