@@ -19,12 +19,12 @@ public class FILES : MonoBehaviour
 	/// </summary>
 	public static void ReadFile ()
 	{
-	string path = ((Application.persistentDataPath + "/") + fileName);
+	string path = Application.persistentDataPath + "/" + fileName;
 	PlayerCar_SUBARU.Recors1.Clear();
 	PlayerCar_SUBARU.Recors2.Clear();
 	PlayerCar_SUBARU.Recors3.Clear();
 	PlayerCar_SUBARU.OkNoPinakas.Clear();
-		if ((File.Exists(path))) {
+		if (File.Exists(path)) {
 			string[] lines = File.ReadAllLines(path);
 			for (int i = 0; i + 3 < lines.Length; i += 4) {
 				PlayerCar_SUBARU.Recors1.Add(lines[i]);
@@ -46,7 +46,7 @@ public class FILES : MonoBehaviour
 	/// </summary>
 	public static void SaveFile ()
 	{
-	string path = ((Application.persistentDataPath + "/") + fileName);
+	string path = Application.persistentDataPath + "/" + fileName;
 	StreamWriter theWriter = File.CreateText(path);
 	for (int i = 0; i < PlayerCar_SUBARU.Recors1.length; i++) {
 			theWriter.WriteLine(PlayerCar_SUBARU.Recors1[i]);

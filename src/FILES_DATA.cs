@@ -22,7 +22,7 @@ public class FILES_DATA : MonoBehaviour
 	/// </summary>
 	public static void ResetFile ()
 	{
-	string path = ((Application.persistentDataPath + "/") + fileName);
+	string path = Application.persistentDataPath + "/" + fileName;
 	// File.Delete does nothing if the file is absent, so a reset also works on a first run.
 	File.Delete(path);
 	StreamWriter theWriterr = File.CreateText(path);
@@ -104,8 +104,8 @@ public class FILES_DATA : MonoBehaviour
 	/// </summary>
 	public static void CreateFile ()
 	{
-	string path = ((Application.persistentDataPath + "/") + fileName);
-		if ((File.Exists(path)))
+	string path = Application.persistentDataPath + "/" + fileName;
+		if (File.Exists(path))
 			return;
 		else {
 	StreamWriter theWriter = File.CreateText(path);
@@ -188,7 +188,7 @@ public class FILES_DATA : MonoBehaviour
 	/// </summary>
 	public static void SaveFile ()
 	{
-	string path = ((Application.persistentDataPath + "/") + fileName);
+	string path = Application.persistentDataPath + "/" + fileName;
 	File.Delete(path);
 	StreamWriter theWriter = File.CreateText(path);
 	for (int i = 0; i < 70; i++) {
@@ -202,25 +202,19 @@ public class FILES_DATA : MonoBehaviour
 	/// </summary>
 	public static void ReadFile ()
 	{
-	string readEl = string.Empty;
-	
-	string path = ((Application.persistentDataPath + "/") + fileName);
+	string path = Application.persistentDataPath + "/" + fileName;
 	// Keeps the last path used so it can be shown. It stays "empty" until ReadFile runs.
 	SaveTestText = path;
-		if ((File.Exists(path))) {
+		if (File.Exists(path)) {
 			using StreamReader theReader = new StreamReader(path);
 			string line = theReader.ReadLine();
-			int readFilesData = 0;
-			for (readFilesData = 0; (line != null); readFilesData++) {
-				readEl = line;
+			for (int readFilesData = 0; line != null; readFilesData++) {
 					// Every line must be a plain integer, or int.Parse throws partway through the
 					// load.
-					PlayerCar_SUBARU.FilesDataDim[readFilesData] = int.Parse(readEl);
+					PlayerCar_SUBARU.FilesDataDim[readFilesData] = int.Parse(line);
 					line = theReader.ReadLine();
 				}
 			theReader.Close();
 			}
-		else
-			return;
 	}
 }
