@@ -1180,11 +1180,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         RealLeftWheel.suspensionDistance = 0.25f;
         RealRightWheel.suspensionDistance = 0.25f;
 
-        JointSpring suspensionSpring;
-
-        WheelFrictionCurve frictionCurve;
-
-        suspensionSpring = FrontLeftWheel.suspensionSpring;
+        JointSpring suspensionSpring = FrontLeftWheel.suspensionSpring;
         suspensionSpring.spring = 160;
         FrontLeftWheel.suspensionSpring = suspensionSpring;
 
@@ -1252,7 +1248,7 @@ public class PlayerCar_SUBARU : MonoBehaviour
         GlistreiMprosta = 1.4f;
         GlistreiPlai = 1.2f;
 
-        frictionCurve = FrontLeftWheel.forwardFriction;
+        WheelFrictionCurve frictionCurve = FrontLeftWheel.forwardFriction;
         frictionCurve.extremumSlip = VextremumSlip;
         frictionCurve.extremumValue = VextremumValue;
         frictionCurve.asymptoteSlip = VasymptoteSlip;
